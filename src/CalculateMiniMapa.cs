@@ -88,10 +88,11 @@ public class CalculateMiniMapa : MonoBehaviour {
 			calcPosX/= 1000;
 			calcPosZ/= 1000;
 			
-			// Only the positive side is capped here. Negative offsets are brought to the rim by
-			// the radius check below.
+			// Both sides are capped at max before the radius check below.
 			calcPosX = calcPosX > max ? max : calcPosX;
 			calcPosZ = calcPosZ > max ? max : calcPosZ;
+			calcPosX = calcPosX < -max ? -max : calcPosX;
+			calcPosZ = calcPosZ < -max ? -max : calcPosZ;
 		
 			// The marker list holds exactly 15 entries, so at most 15 tagged objects are expected.
 			GameObject miniInimigo = (GameObject) miniInimigos[cont];

@@ -42,7 +42,7 @@ public class EnemyScirpt : MonoBehaviour {
         Instantiate(deadParticle, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
       }
 
-      if (transform.position.y < 5 || lifeManager.life < -30 || ctd > 200) {
+      if ((transform.position.y < 5 || lifeManager.life < -30 || ctd > 200) && !morri) {
         KillsCount.enemiesDestroyed++;
         lifeManager.explode();
         EnemySpawn.qtdeInimigos--;

@@ -24,7 +24,7 @@ public class LifeManager : MonoBehaviour {
       if (ctd > 50) {
         Debug.Log("Agora Destruiu");
         exploded = false;
-        Application.LoadLevel("MainMenu");
+        Destroy(toDestroy);
       }
     }
 	}

@@ -33,7 +33,15 @@ public class Metralhadora : MonoBehaviour {
     
     ctd++;
 		if (ctd % fireRate == 0) {
-			if (isEnemy) {
+			if (!isEnemy) {
+      // The player's gun aims at the nearest enemy
+				target = null;
+				foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("EnemyColider")) {
+					if (target == null || Vector3.Distance(emitter.position, enemy.transform.position) < Vector3.Distance(emitter.position, target.position)) {
+						target = enemy.transform;
+					}
+				}
+			}
       // If there is no target, return is used to exit the function
 				if(target == null || emitter == null) return;
       
@@ -57,12 +65,11 @@ public class Metralhadora : MonoBehaviour {
 				Bullet scrBullet =  (Bullet) projetil.GetComponent("Bullet");
 				scrBullet.tag = "Bullet";
 				scrBullet.hitParticle = particulaExplosao;
-				scrBullet.iAmEnemy = true;
+				scrBullet.iAmEnemy = isEnemy;
                  if (audio.enabled) { 
                         audio.volume = 0.4f; 
                         audio.Play();
                  }
-			}
 			}
 		}
 	}
