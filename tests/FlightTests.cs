@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class FlightTests : SceneTest {
 
@@ -34,7 +35,7 @@ public class FlightTests : SceneTest {
     Scenes.Scaffold();
     moveairplane.speed = 200;
     Plane();
-    GameObject throttle = Scenes.Make("Throttle", -5, -3, true);
+    GameObject throttle = Scenes.Touchable("Throttle", -5, -3);
     throttle.tag = "Throttle";
     throttle.AddComponent<AudioSource>();
     Transform lever = Make("Lever", 0, 0.1f).transform;
@@ -67,7 +68,7 @@ public class FlightTests : SceneTest {
   public void ATapTogglesTheGearAndTheLegsTurnToTheirStops() {
     Scenes.Scaffold();
     moveairplane plane = Plane();
-    GameObject gear = Scenes.Make("Gear", 5, -3, true);
+    GameObject gear = Scenes.Touchable("Gear", 5, -3);
     gear.tag = "Gear";
     gear.AddComponent<AudioSource>();
     GameObject lever = Make("GearLever", 0, -0.2f);
@@ -116,7 +117,7 @@ public class FlightTests : SceneTest {
     plane.gearUp = true;
     Camera planeCamera = Make("PlaneCamera").AddComponent<Camera>();
     planeCamera.gameObject.AddComponent<SmoothFollow>().target = plane.transform;
-    GameObject button = Scenes.Make("CameraButton", 3, 3, true);
+    GameObject button = Scenes.Touchable("CameraButton", 3, 3);
     button.tag = "CameraButton";
     CameraChangeAction change = button.AddComponent<CameraChangeAction>();
     change.isMain = true;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class MenuTests : SceneTest {
 
@@ -47,9 +48,9 @@ public class MenuTests : SceneTest {
   [Fact]
   public void BackToTheMenuOnlyFromThatExactObject() {
     Scenes.Scaffold();
-    GameObject back = Scenes.Make("Back", 3, 3, true);
+    GameObject back = Scenes.Touchable("Back", 3, 3);
     back.AddComponent<LevelMenuAction>();
-    Scenes.Make("Other", -3, 3, true);
+    Scenes.Touchable("Other", -3, 3);
 
     Host.Tap(-3, 3);
     Assert.Equal("", Application.loadedLevelName);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 // The tests share the stand-in's one scene and the game's static state: they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,12 +18,6 @@ public abstract class SceneTest {
     ThrottleAction.changingThrottle = false;
     moveairplane.speed = 0;
     UIItemSlot.heldItem = null;
-  }
-
-  protected static GameObject Make(string name, float x = 0, float y = 0, float z = 0) {
-    GameObject obj = Scenes.Make(name, x, y);
-    obj.transform.position = new Vector3(x, y, z);
-    return obj;
   }
 
   protected static GameObject Prefab(string tag) {
