@@ -33,7 +33,6 @@ namespace UnityEngine {
     public static Vector3 operator +(Vector3 a, Vector3 b) { return From(a.N + b.N); }
     public static Vector3 operator -(Vector3 a, Vector3 b) { return From(a.N - b.N); }
     public static Vector3 operator *(Vector3 a, float d) { return From(a.N * d); }
-    public static Vector3 operator *(float d, Vector3 a) { return From(a.N * d); }
 
     public static float Distance(Vector3 a, Vector3 b) { return Num.Vector3.Distance(a.N, b.N); }
 
@@ -43,8 +42,6 @@ namespace UnityEngine {
       if (lengths < 1e-12f) return 0;
       return (float) (Math.Acos(Math.Clamp(Num.Vector3.Dot(from.N, to.N) / lengths, -1f, 1f)) * 180 / Math.PI);
     }
-
-    public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
   }
 
   public struct Quaternion {
