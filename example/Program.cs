@@ -33,12 +33,9 @@ static class Program {
 
     Host.Tap(gear.transform.position.x, gear.transform.position.y);
     Console.WriteLine("Tapped the gear: gear up {0}", GearAction.gearUp);
-    Input.SetTouch(TouchPhase.Began, new Vector2(-5, -3));
-    Host.Frame();
-    Input.SetTouch(TouchPhase.Moved, new Vector2(-5, -1));
-    Host.Frames(20);
-    Input.SetTouch(TouchPhase.Ended, new Vector2(-5, -1));
-    Host.Frame();
+    Host.Touch(TouchPhase.Began, -5, -3);
+    Host.Touch(TouchPhase.Moved, -5, -1, 20);
+    Host.Touch(TouchPhase.Ended, -5, -1);
     Input.ClearTouch();
     Console.WriteLine("Dragged the throttle up: speed {0}", hud.texto.text);
 

@@ -44,21 +44,21 @@ public class FlightTests : SceneTest {
     cockpit.alavancaPrincipal = lever;
     cockpit.alavanca = Make("CockpitLever").transform;
 
-    Touch(TouchPhase.Began, -5, -3);
-    Touch(TouchPhase.Moved, -5, -1, 9);
+    Host.Touch(TouchPhase.Began, -5, -3);
+    Host.Touch(TouchPhase.Moved, -5, -1, 9);
     Assert.InRange(moveairplane.speed, 230, 250);
     Assert.Equal(0.3f, lever.localPosition.y);
     Assert.Equal(0.3f, cockpit.alavanca.localPosition.y);
 
-    Touch(TouchPhase.Ended, -5, -1);
+    Host.Touch(TouchPhase.Ended, -5, -1);
     Input.ClearTouch();
     float speed = moveairplane.speed;
     Host.Frames(5);
     Assert.Equal(0.1f, lever.localPosition.y);
     Assert.Equal(speed, moveairplane.speed);
 
-    Touch(TouchPhase.Began, -5, -3);
-    Touch(TouchPhase.Moved, -5, -5, 9);
+    Host.Touch(TouchPhase.Began, -5, -3);
+    Host.Touch(TouchPhase.Moved, -5, -5, 9);
     Assert.True(moveairplane.speed < speed - 30);
     Assert.Equal(-0.2f, lever.localPosition.y);
     Assert.Equal(-0.2f, cockpit.alavanca.localPosition.y);

@@ -71,9 +71,4 @@ public abstract class SceneTest {
   protected static int Count(string tag) {
     return GameObject.FindGameObjectsWithTag(tag).Length;
   }
-
-  protected static void Touch(TouchPhase phase, float x, float y, int frames = 1) {
-    Input.SetTouch(phase, new Vector2(x, y));
-    Host.Frames(frames);
-  }
 }
