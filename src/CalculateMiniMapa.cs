@@ -37,6 +37,7 @@ public class CalculateMiniMapa : MonoBehaviour {
 
 	public TextMesh airport1;
 	public TextMesh airport2;
+	private Vector3 eulerAirport;
 	
 	void Start () {
 		inimigos = new ArrayList();
@@ -57,6 +58,9 @@ public class CalculateMiniMapa : MonoBehaviour {
 		miniInimigos.Add(inimigo12);
 		miniInimigos.Add(inimigo13);
 		miniInimigos.Add(inimigo14);
+
+		// Both labels take airport1's starting rotation, turned 180 degrees on X and Y.
+		eulerAirport = new Vector3(airport1.transform.eulerAngles.x + 180f, airport1.transform.eulerAngles.y + 180f, 0);
 	}
 	
 	// Update is called once per frame
@@ -88,12 +92,6 @@ public class CalculateMiniMapa : MonoBehaviour {
 			calcPosX/= 1000;
 			calcPosZ/= 1000;
 			
-			// Both sides are capped at max before the radius check below.
-			calcPosX = calcPosX > max ? max : calcPosX;
-			calcPosZ = calcPosZ > max ? max : calcPosZ;
-			calcPosX = calcPosX < -max ? -max : calcPosX;
-			calcPosZ = calcPosZ < -max ? -max : calcPosZ;
-		
 			// The marker list holds exactly 15 entries, so at most 15 tagged objects are expected.
 			GameObject miniInimigo = (GameObject) miniInimigos[cont];
 			
@@ -116,6 +114,11 @@ public class CalculateMiniMapa : MonoBehaviour {
 				
 			}
 			
+			// Capped at max after the radius check, so the distance and bearing above come from the
+			// true offset.
+			calcPosX = calcPosX > max ? max : calcPosX;
+			calcPosZ = calcPosZ > max ? max : calcPosZ;
+			
 
 			Vector3 lastPosition = new Vector3(calcPosX,0.2f,calcPosZ);
 			
@@ -123,9 +126,6 @@ public class CalculateMiniMapa : MonoBehaviour {
 			miniInimigo.SetActive(true);
 			miniInimigo.transform.localPosition = lastPosition;
 			
-			// Both labels take airport1's rotation, turned 180 degrees on X and Y.
-			Vector3 eulerAirport = new Vector3(airport1.transform.eulerAngles.x + 180f, airport1.transform.eulerAngles.y + 180f, 0);
-
 			// Uses the distance before rim pinning, converted back to metres. Under 50 shows 0.
 			string distanceStr = string.Format("{0:F0} m", (distanceFromHero*1000) < 50 ? 0 :distanceFromHero*1000);
 			

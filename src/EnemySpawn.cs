@@ -23,6 +23,6 @@ public class EnemySpawn : MonoBehaviour {
     if (ctd % timeToSpawn == 0 && qtdeInimigos < 14) {
       Instantiate(enemy, transform.position, heroi.transform.rotation);
     }
-    transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z - distanceY);
+    transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z + distanceY);
 	}
 }

@@ -61,8 +61,8 @@ public class Metralhadora : MonoBehaviour {
 			if(distance < 250 && angle < 50) {
 				ctdAudio++;
         // Spawn the bullets on the gun's position
-				Instantiate(projetil, thisTransform.position, thisTransform.rotation);
-				Bullet scrBullet =  (Bullet) projetil.GetComponent("Bullet");
+				GameObject bala = (GameObject) Instantiate(projetil, thisTransform.position, thisTransform.rotation);
+				Bullet scrBullet =  (Bullet) bala.GetComponent("Bullet");
 				scrBullet.tag = "Bullet";
 				scrBullet.hitParticle = particulaExplosao;
 				scrBullet.iAmEnemy = isEnemy;

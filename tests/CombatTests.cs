@@ -54,7 +54,7 @@ public class CombatTests : SceneTest {
 
     hero.transform.position = new Vector3(100, 0, 100);
     Host.Frame();
-    Assert.Equal(new Vector3(150, 100, 20), spawn.transform.position);
+    Assert.Equal(new Vector3(150, 100, 180), spawn.transform.position);
   }
 
   static Bullet[] Bullets(bool enemy) {
@@ -69,8 +69,10 @@ public class CombatTests : SceneTest {
     enemy.GetComponent<EnemyScirpt>().enabled = false;
     enemy.transform.eulerAngles = new Vector3(0, 180, 0);
     LifeManager enemyLife = (LifeManager) enemy.GetComponent("LifeManager");
-    Gun(enemy, true);
+    Metralhadora enemyGun = Gun(enemy, true);
     Host.Frames(13);
+    Assert.Equal(2, Bullets(true).Length);
+    Assert.False(((Bullet) enemyGun.projetil.GetComponent("Bullet")).iAmEnemy);
     Bullet shot = Bullets(true)[0];
 
     shot.gameObject.SendMessage("OnCollisionEnter", new Collision(enemy));
@@ -119,18 +121,22 @@ public class CombatTests : SceneTest {
     map.airport1 = Scenes.Text("Airport1");
     map.airport2 = Scenes.Text("Airport2");
     Make("East", 8000, 0, 0).tag = "EnemyColider";
-    Make("SouthEast", 4000, 0, -4000).tag = "EnemyColider";
+    Make("SouthEast", 8000, 0, -4000).tag = "EnemyColider";
     Make("West", -8000, 0, 0).tag = "EnemyColider";
     Host.Frame();
 
     Assert.Equal(new Vector3(5, 0.2f, 0), markers[0].transform.localPosition);
-    Assert.Equal(3.536f, markers[1].transform.localPosition.x, 3);
-    Assert.Equal(-3.536f, markers[1].transform.localPosition.z, 3);
-    Assert.Equal(new Vector3(-5, 0.2f, 0), markers[2].transform.localPosition);
-    Assert.Equal("5000 m", map.airport1.text);
-    Assert.Equal("5000 m", map.airport2.text);
+    Assert.Equal(4.472f, markers[1].transform.localPosition.x, 3);
+    Assert.Equal(-2.236f, markers[1].transform.localPosition.z, 3);
+    Assert.Equal(-5, markers[2].transform.localPosition.x, 3);
+    Assert.Equal(0, markers[2].transform.localPosition.z, 3);
+    Assert.Equal("8000 m", map.airport1.text);
+    Assert.Equal("8000 m", map.airport2.text);
     Assert.True(markers[2].activeSelf);
     Assert.False(markers[3].activeSelf);
     Assert.Equal(90, map.transform.eulerAngles.z, 3);
+    Host.Frame();
+    Assert.Equal(new Vector3(180, 180, 0), map.airport1.transform.eulerAngles);
+    Assert.Equal(new Vector3(180, 180, 0), map.airport2.transform.eulerAngles);
   }
 }
