@@ -29,7 +29,7 @@ public class CameraChangeAction : MonoBehaviour {
           if (cam.enabled) {
             ray = cam.ScreenPointToRay (TGTouchManager.pos);
             if (Physics.Raycast(ray, out hit)){
-              if (hit.collider.gameObject.tag == gameObject.tag && cameraCount < 0) {
+              if (hit.collider.gameObject == gameObject && cameraCount < 0) {
                 cameraCount = 10;
                 changeCamera();
               }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Toggles the landing gear when a touch begins on an object sharing this tag, then eases the lever
+/// Toggles the landing gear when a touch begins on this object, then eases the lever
 /// toward its up or down stop.
 /// </summary>
 public class GearAction : MonoBehaviour {
@@ -29,7 +29,7 @@ public class GearAction : MonoBehaviour {
 				if(camera1.enabled) {
 					ray = camera1.ScreenPointToRay(TGTouchManager.pos);
 					if(Physics.Raycast (ray, out hit)) {
-						if(hit.collider.gameObject.tag == gameObject.tag){
+						if(hit.collider.gameObject == gameObject){
 							if(gearCount<=0){
 								gearCount = 10;
 								gearUp = !gearUp;
@@ -37,7 +37,7 @@ public class GearAction : MonoBehaviour {
 								audio.Play ();
 								lever.gameObject.audio.Play ();
 							}
-						} //end if tag
+						} //end if hit
 					}
 				} // end if camera.enable
 			} // end foreach

@@ -31,7 +31,7 @@ public class ThrottleAction : MonoBehaviour {
 				if(camera1.enabled) {
 					ray = camera1.ScreenPointToRay(TGTouchManager.pos);
 					if(Physics.Raycast (ray, out hit)) {
-						if(hit.collider.gameObject.tag == gameObject.tag){
+						if(hit.collider.gameObject == gameObject){
 							changingThrottle = true;
 							scr.hudChangingAcceleration = true;
 							// Direction is judged against this starting Y for the whole drag.

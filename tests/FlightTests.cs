@@ -43,6 +43,10 @@ public class FlightTests : SceneTest {
     TroteCockpit cockpit = Make("CockpitThrottle").AddComponent<TroteCockpit>();
     cockpit.alavancaPrincipal = lever;
     cockpit.alavanca = Make("CockpitLever").transform;
+    Scenes.Touchable("Other", 5, 5).tag = "Throttle";
+    Host.Touch(TouchPhase.Began, 5, 5);
+    Host.Touch(TouchPhase.Moved, 5, 7, 3);
+    Assert.Equal(200, moveairplane.speed);
 
     Host.Touch(TouchPhase.Began, -5, -3);
     Host.Touch(TouchPhase.Moved, -5, -1, 9);
@@ -84,6 +88,9 @@ public class FlightTests : SceneTest {
     TremDePouso legs = Make("Legs").AddComponent<TremDePouso>();
     legs.left = Make("Left").transform;
     legs.right = Make("Right").transform;
+    Scenes.Touchable("Other", 0, 5).tag = "Gear";
+    Host.Tap(0, 5);
+    Assert.False(GearAction.gearUp);
 
     Host.Tap(5, -3);
     Host.Tap(5, -3);
@@ -106,7 +113,7 @@ public class FlightTests : SceneTest {
     Assert.Equal(-0.2f, lever.transform.localPosition.y, 2);
     Assert.Equal(new Vector3(0, 0, 0), p47.left.localEulerAngles);
     Assert.Equal(new Vector3(0, 0, 75), spitfire.left.localEulerAngles);
-    Assert.Equal(new Vector3(0, 0, 270), spitfire.right.localEulerAngles);
+    Assert.Equal(new Vector3(0, 0, 285), spitfire.right.localEulerAngles);
     Assert.Equal(new Vector3(0, 0, 270), legs.left.localEulerAngles);
   }
 
@@ -136,6 +143,9 @@ public class FlightTests : SceneTest {
     Assert.False(change.cockpitLayer.activeSelf);
     Assert.Equal("Cockpit", change.tipeOfCam.text);
     Assert.True(planeCamera.transform.position.z < 50 && planeCamera.transform.position.y > 0);
+    Scenes.Touchable("Other", -3, 3).tag = "CameraButton";
+    Host.Tap(-3, 3);
+    Assert.True(planeCamera.enabled);
 
     Host.Tap(3, 3);
     Assert.False(planeCamera.enabled);
