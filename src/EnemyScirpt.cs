@@ -18,7 +18,7 @@ public class EnemyScirpt : MonoBehaviour {
     target = GameObject.FindGameObjectWithTag("PlayerColider").transform;
     lifeManager = (LifeManager) gameObject.GetComponent("LifeManager");
     generateRandom = true;
-    turnLeft = Mathf.Abs(Random.value * 1000 % 2) == 0 ? true : false;
+    turnLeft = Mathf.Abs((int)(Random.value * 1000) % 2) == 0 ? true : false;
     if (turnLeft) {
       enemyMesh.transform.eulerAngles = new Vector3(enemyMesh.transform.eulerAngles.x, enemyMesh.transform.eulerAngles.y, enemyMesh.transform.eulerAngles.z + 40);
     } else {
