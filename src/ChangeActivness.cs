@@ -84,21 +84,18 @@ public class ChangeActivness : MonoBehaviour {
 
       Vector2 aircraft = new Vector2(Aircraft.transform.position.x, Aircraft.transform.position.z);
 
-      Vector2 tempTile = new Vector2(positionObj.x, positionObj.y);
+      float distance = Vector2.Distance(aircraft, positionObj);
 
-      float distanceX = Vector2.Distance(aircraft, tempTile);
-
-      float maxDistance = this.maxDistance;
-      if (distanceX > maxDistance) {
+      if (distance > maxDistance) {
         float x1 = Aircraft.transform.position.x - positionObj.x;
         float y1 = Aircraft.transform.position.z - positionObj.y;
         bool isY = Mathf.Abs(y1) > Mathf.Abs(x1);
         if (isY) {
           float direction = y1 > 0 ? 1 : -1;
-          objTemp.transform.Translate(new Vector3(0, 0, direction * ((planeSize*3) )));
+          objTemp.transform.Translate(new Vector3(0, 0, direction * planeSize * 3));
         } else {
           float direction = x1 > 0 ? 1 : -1;
-          objTemp.transform.Translate(new Vector3(direction * ((planeSize * 3)), 0, 0));
+          objTemp.transform.Translate(new Vector3(direction * planeSize * 3, 0, 0));
         }
       } else {
         if (!objTemp.activeSelf) {
