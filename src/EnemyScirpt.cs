@@ -18,7 +18,7 @@ public class EnemyScirpt : MonoBehaviour {
     target = GameObject.FindGameObjectWithTag("PlayerColider").transform;
     lifeManager = (LifeManager) gameObject.GetComponent("LifeManager");
     generateRandom = true;
-    turnLeft = Mathf.Abs((int)(Random.value * 1000) % 2) == 0 ? true : false;
+    turnLeft = (int)(Random.value * 1000) % 2 == 0;
     if (turnLeft) {
       enemyMesh.transform.eulerAngles = new Vector3(enemyMesh.transform.eulerAngles.x, enemyMesh.transform.eulerAngles.y, enemyMesh.transform.eulerAngles.z + 40);
     } else {
@@ -31,7 +31,7 @@ public class EnemyScirpt : MonoBehaviour {
 	void Update () {
     ctd++;
     if (lifeManager.life <= 3 && lifeManager.life > 0 && ctd % 20 == 0) {
-      Instantiate(deadParticle, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+      Instantiate(deadParticle, transform.position, transform.rotation);
     }
     if (lifeManager.life <= 0) {
       float speed = 600;
@@ -39,7 +39,7 @@ public class EnemyScirpt : MonoBehaviour {
       transform.Translate(0, 0, (speed/ 20) * Time.deltaTime);
       transform.position = new Vector3(transform.position.x, transform.position.y - 0.2f, transform.position.z);
       if (ctd % 8 == 0) {
-        Instantiate(deadParticle, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+        Instantiate(deadParticle, transform.position, transform.rotation);
       }
 
       if ((transform.position.y < 5 || lifeManager.life < -30 || ctd > 200) && !morri) {
@@ -59,12 +59,10 @@ public class EnemyScirpt : MonoBehaviour {
         // Generate random velocity
         if (generateRandom) {
           generateRandom = false;
-          float rand = Random.value * 10000;
-          int normalized = (int) rand;
-          randomVelocity  = normalized % 100;
+          randomVelocity = (int)(Random.value * 10000) % 100;
         }
         float rotationSpeed = 0.01f;
-        Quaternion targetRotation = Quaternion.LookRotation(new Vector3(target.position.x - transform.position.x, target.position.y - transform.position.y, target.position.z - transform.position.z), target.up);
+        Quaternion targetRotation = Quaternion.LookRotation(target.position - transform.position, target.up);
         transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, rotationSpeed);
       }
       if (distanceEnemy < distanceMax) {

@@ -29,7 +29,7 @@ public class TurbinaOnFire : MonoBehaviour {
       Vector3 position = transform.position;
       Instantiate(explosionPrefab, position, rotation);
       ctdFire--;
-      startFire = ctdFire < 0 ? false : true;
+      startFire = ctdFire >= 0;
 
       if (!startFire) {
         if (iAmLeft) {
