@@ -8,12 +8,12 @@ public class EnemySpawn : MonoBehaviour {
   public GameObject heroi;
   int ctd;
   private float distanceX;
-  private float distanceY;
+  private float distanceZ;
 
   public static int qtdeInimigos;
 	void Start () {
     distanceX = transform.position.x - heroi.transform.position.x;
-    distanceY = transform.position.z - heroi.transform.position.z;
+    distanceZ = transform.position.z - heroi.transform.position.z;
 	}
 	
 	// Update is called once per frame
@@ -23,6 +23,6 @@ public class EnemySpawn : MonoBehaviour {
     if (ctd % timeToSpawn == 0 && qtdeInimigos < 14) {
       Instantiate(enemy, transform.position, heroi.transform.rotation);
     }
-    transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z + distanceY);
+    transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z + distanceZ);
 	}
 }

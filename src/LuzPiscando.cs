@@ -54,8 +54,8 @@ public class LuzPiscando : MonoBehaviour {
 				currentObj.renderer.material.color = Color.black;
 			}
 			
-			GameObject nexObj = (GameObject)lst[indice];
-			nexObj.renderer.material.color = Color.white;
+			GameObject nextObj = (GameObject)lst[indice];
+			nextObj.renderer.material.color = Color.white;
 		
 		}
 	}
