@@ -144,7 +144,7 @@ public class CalculateMiniMapa : MonoBehaviour {
 		}
 		
 		// Hides the markers not used this frame.
-		for(int i=cont;i<15;i++){
+		for(int i=cont;i<miniInimigos.Count;i++){
 			GameObject miniInimigo = (GameObject) miniInimigos[i];
 			miniInimigo.SetActive(false);
 		}
