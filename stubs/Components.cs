@@ -19,7 +19,7 @@ namespace UnityEngine {
   public class Camera : Behaviour {
     /// <summary>The enabled cameras of the scene's active objects.</summary>
     public static Camera[] allCameras {
-      get { return Host.Active().SelectMany(g => g.components.OfType<Camera>()).Where(c => c.enabled).ToArray(); }
+      get { return FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
     }
 
     public static Camera current { get; private set; }
