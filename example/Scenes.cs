@@ -23,6 +23,16 @@ public static class Scenes {
     return obj.AddComponent<TextMesh>();
   }
 
+  /// <summary>A plane root: 10 lives that end in this explosion, and its controller.</summary>
+  public static moveairplane Plane(string name, GameObject explosion, float x = 0, float y = 0, float z = 0) {
+    GameObject plane = Make(name, x, y, z);
+    plane.AddComponent<AudioSource>();
+    LifeManager life = plane.AddComponent<LifeManager>();
+    life.life = 10;
+    life.explosionParticle = explosion;
+    return plane.AddComponent<moveairplane>();
+  }
+
   public static void Scaffold() {
     Make("Camera", 0, 0, -10).AddComponent<Camera>();
     Make("TouchManager").AddComponent<TGTouchManager>();
@@ -56,12 +66,7 @@ public static class Scenes {
     config.missionName = "Landing";
     GameObject[] planes = new GameObject[5];
     for (int i = 0; i < 5; i++) {
-      planes[i] = Make("Plane" + i, 0, 2);
-      planes[i].AddComponent<AudioSource>();
-      LifeManager life = planes[i].AddComponent<LifeManager>();
-      life.life = 10;
-      life.explosionParticle = explosion;
-      planes[i].AddComponent<moveairplane>();
+      planes[i] = Plane("Plane" + i, explosion, 0, 2).gameObject;
     }
     config.planeP51 = planes[0]; config.planeP47 = planes[1]; config.planeP40 = planes[2];
     config.planeSpitfire = planes[3]; config.planeF4U = planes[4];

@@ -28,13 +28,9 @@ public abstract class SceneTest {
 
   /// <summary>The player's plane root, as MissionConfig tags it.</summary>
   protected static moveairplane Plane(float x = 0, float y = 0, float z = 0) {
-    GameObject plane = Make("Plane", x, y, z);
+    moveairplane plane = Scenes.Plane("Plane", Prefab("Explosion"), x, y, z);
     plane.tag = "PlayerColider";
-    plane.AddComponent<AudioSource>();
-    LifeManager life = plane.AddComponent<LifeManager>();
-    life.life = 10;
-    life.explosionParticle = Prefab("Explosion");
-    return plane.AddComponent<moveairplane>();
+    return plane;
   }
 
   /// <summary>Gives an object what an enemy fighter has.</summary>
